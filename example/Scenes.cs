@@ -165,7 +165,7 @@ public static class Scenes
 		var go = Make("Bullet", 0, 0);
 		Sprite(go, "bullet");
 		Box(go, 0.2f, 0.2f, true);
-		Engine.Prefab(blood); // BULLETTODO
+		Add<Player_Bullet>(go).Blood = Engine.Prefab(blood);
 		Engine.Prefab(go);
 		return Add<Rigidbody2D>(go);
 	}
