@@ -62,7 +62,7 @@ public static class Host
 		var lines = Engine.drawn.Select(d => $"  {d.kind} \"{d.text}\" {d.rect}").ToList();
 		lines.Insert(0, "== " + Engine.scene + " ==");
 		foreach (var go in Engine.Objects.Where(o => o.GetComponent<SpriteRenderer>() != null))
-			lines.Add(FormattableString.Invariant($"  Sprite {go.name} ({go.transform.position.x:0.##}, {go.transform.position.y:0.##})"));
+			lines.Add(FormattableString.Invariant($"  Sprite {go.name} ({go.transform.position.x + 0f:0.##}, {go.transform.position.y + 0f:0.##})"));
 		if (Engine.played.Any())
 			lines.Add("  played: " + string.Join(", ", Engine.played.GroupBy(p => p).Select(g => g.Count() > 1 ? g.Key + " x" + g.Count() : g.Key)));
 		Engine.loaded.ForEach(s => lines.Add("  loaded: " + s));

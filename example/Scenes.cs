@@ -102,7 +102,7 @@ public static class Scenes
 		{
 			var spawner = Add<Enemy_Create>(Make("Enemy_Create", x, 3));
 			spawner.count = 20;
-			spawner.delayTime = 4;
+			spawner.delayTime = 8;
 			spawner.Zombie = new[] { zombie };
 		}
 	}
@@ -150,7 +150,7 @@ public static class Scenes
 		stats.health_texture = Named<Texture2D>("health");
 		stats.ammo_texture = Named<Texture2D>("ammo");
 		Make("isGround", 0, -1.2f, parent: go.transform);
-		var weapon = Make("Weapon", 0.3f, 0, parent: go.transform);
+		var weapon = Make("Weapon", -0.3f, 0, parent: go.transform);
 		var sprites = Named<Sprite>("pistol", "glock", "uzi");
 		Add<SpriteRenderer>(weapon).sprite = sprites[0];
 		Add<Player_Weapon>(weapon).weapons = sprites;

@@ -129,13 +129,13 @@ public class DayTests
 	public void Each_spawner_sends_its_count_one_per_delay_then_goes()
 	{
 		NewGame(() => Engine.Objects.Select(o => o.GetComponent<Enemy_Create>()).Where(c => c != null).ToList().ForEach(c => c.count = 2));
-		Do("wait 3.9");
+		Do("wait 7.9");
 		Assert.Equal(0, Count("Zombie"));
 		Do("wait 0.2");
 		Assert.Equal(2, Count("Zombie"));
-		Do("wait 4");
+		Do("wait 8");
 		Assert.Equal((4, 2), (Count("Zombie"), Count("Enemy_Create")));
-		Do("wait 4");
+		Do("wait 8");
 		Assert.Equal((4, 0), (Count("Zombie"), Count("Enemy_Create")));
 	}
 

@@ -41,11 +41,11 @@ static class Play
 		Assert.Equal("Up_Stats", Engine.scene);
 	}
 
-	// The first zombie of the day, 4 s in, as the last; each spawner sends no more.
+	// The first zombie of the day, 8 s in, as the last; each spawner sends no more.
 	public static GameObject Zombie_In_Play()
 	{
 		Other_Global_Stats.enemy_Count = 1;
-		Do("wait 4.1");
+		Do("wait 8.1");
 		Engine.Objects.Select(o => o.GetComponent<Enemy_Create>()).Where(c => c != null).ToList().ForEach(c => c.count = 1);
 		return Find("Zombie");
 	}
