@@ -225,9 +225,10 @@ namespace UnityEngine
 			foreach (var body in objects.SelectMany(o => o.components.OfType<Rigidbody2D>()).ToList())
 			{
 				var go = body.gameObject;
-				var solid = go.components.OfType<Collider2D>().Where(c => !c.isTrigger).ToList();
 				Vector3 from = go.transform.position, to = from + (Vector3)body.velocity * Time.fixedDeltaTime;
-				if (!all.Any(o => !o.isTrigger && o.gameObject.layer != go.layer && solid.Any(c => !Collider2D.Overlap(c.Box(from), o.Box()) && Collider2D.Overlap(c.Box(to), o.Box()))))
+				var moves = go.components.OfType<Collider2D>().Where(c => !c.isTrigger).Select(c => (from: c.Box(from), to: c.Box(to))).ToList();
+				var solids = all.Where(o => !o.isTrigger && o.gameObject.layer != go.layer).Select(o => o.Box());
+				if (!solids.Any(b => moves.Any(m => !Collider2D.Overlap(m.from, b) && Collider2D.Overlap(m.to, b))))
 					go.transform.position = to;
 			}
 
