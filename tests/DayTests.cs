@@ -128,7 +128,7 @@ public class DayTests
 	[Fact]
 	public void Each_spawner_sends_its_count_one_per_delay_then_goes()
 	{
-		NewGame(() => Engine.Objects.Select(o => o.GetComponent<Enemy_Create>()).Where(c => c != null).ToList().ForEach(c => c.count = 2));
+		NewGame(() => Spawners.ForEach(c => c.count = 2));
 		Do("wait 7.9");
 		Assert.Equal(0, Count("Zombie"));
 		Do("wait 0.2");

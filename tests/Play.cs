@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -46,10 +47,11 @@ static class Play
 	{
 		Other_Global_Stats.enemy_Count = 1;
 		Do("wait 8.1");
-		Engine.Objects.Select(o => o.GetComponent<Enemy_Create>()).Where(c => c != null).ToList().ForEach(c => c.count = 1);
+		Spawners.ForEach(c => c.count = 1);
 		return Find("Zombie");
 	}
 
+	public static List<Enemy_Create> Spawners { get { return Engine.Objects.Select(o => o.GetComponent<Enemy_Create>()).Where(c => c != null).ToList(); } }
 	public static bool Shows(string text) { return Engine.drawn.Any(d => d.text == text); }
 	public static bool Heard(string clip) { return Engine.played.Any(p => p.StartsWith(clip)); }
 	public static GameObject Find(string name) { return Engine.Objects.FirstOrDefault(o => o.name == name); }
