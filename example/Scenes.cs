@@ -170,7 +170,8 @@ public static class Scenes
 		return Add<Rigidbody2D>(go);
 	}
 
-	// Sprites face left at first; the attack check stands just in front.
+	// Sprites face left at first; the attack check stands just inside the front edge, so a zombie
+	// stops with its body in the target's trigger.
 	static Rigidbody2D Zombie()
 	{
 		var go = Make("Zombie", 0, 3, "Enemy", "Enemy");
@@ -180,7 +181,7 @@ public static class Scenes
 		Add<AudioSource>(go);
 		Sprite(go, "zombie");
 		var move = Add<Enemy_Move>(go);
-		move.attackCheck = Make("attackCheck", -0.6f, 0, parent: go.transform).transform;
+		move.attackCheck = Make("attackCheck", -0.35f, 0, parent: go.transform).transform;
 		move.Barricade_Left_Mask = 1 << LayerMask.NameToLayer("Barricade_Left");
 		move.Barricade_Right_Mask = 1 << LayerMask.NameToLayer("Barricade_Right");
 		move.Player_Mask = 1 << LayerMask.NameToLayer("Player");

@@ -26,7 +26,7 @@ public class Enemy_Attack : MonoBehaviour
 
     private void OnTriggerStay2D(Collider2D other)
     {
-        // The delay only grows while something stays in the trigger; it carries over between
+        // The delay only grows while a target stays in the trigger; it carries over between
         // contacts because nothing resets it on exit.
         if (Attack_Delay >= 1) //Если задержка больше или равно единицы
         {
@@ -52,10 +52,10 @@ public class Enemy_Attack : MonoBehaviour
                 Attack_Delay = 0; //Обнуоение задержки
             }
         }
-        else //Иначе
+        else if (other.tag == "Barricade" || other.tag == "Player") //Иначе, если цель
         {
             // fixedDeltaTime is used because trigger callbacks run on the physics step, not per
-            // frame.
+            // frame; only a target's callback counts, so doors and bullets don't speed it up.
             Attack_Delay += Time.fixedDeltaTime; //Временая задержка
         }
     }

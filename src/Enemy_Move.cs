@@ -108,8 +108,7 @@ public class Enemy_Move : MonoBehaviour
 
 			if (anim.GetBool ("Attack")) //Если атака
 			{
-				// Returning early leaves the previous velocity in place, so the zombie keeps
-				// whatever x speed it had before the attack started.
+				rigidbody2D.velocity = new Vector2 (0, rigidbody2D.velocity.y); //Остановка
 				return; //Конец обработки
 			}
 
@@ -142,6 +141,7 @@ public class Enemy_Move : MonoBehaviour
 		else //Иначе
 		{
 			anim.SetBool ("Die", true); //То анимация смерти
+			rigidbody2D.velocity = new Vector2 (0, rigidbody2D.velocity.y); //Остановка
 		}
 	}
 	#endregion

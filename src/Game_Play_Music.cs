@@ -26,7 +26,7 @@ public class Game_Play_Music : MonoBehaviour {
 		
 		if(Music_Obj.Length > 1)
 		{
-			Destroy(Music_Obj[1]);
+			Destroy(gameObject);
 		}
 
 		if (Other_Global_Stats.playSound == false)

@@ -96,8 +96,8 @@ public class Player_Attack : MonoBehaviour {
 
 		//Reload
 		if(cur_reload <= reload && cur_ammunity == 0){
-			// With reload = 2, roughly 2 seconds of physics steps pass before the clip refills.
-			cur_reload += Time.smoothDeltaTime;
+			// With reload = 2, 2 seconds of physics steps pass before the clip refills.
+			cur_reload += Time.fixedDeltaTime;
 		}else if(cur_reload >= reload && cur_ammunity == 0){
 			cur_ammunity = ammunity;
 			cur_reload = 0;

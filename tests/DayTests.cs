@@ -148,7 +148,7 @@ public class DayTests
 		Do("wait 1");
 		Assert.InRange(zombie.transform.position.x, -14.1, -13.9);
 		Do("wait 7");
-		Assert.Equal(-9, zombie.transform.position.x, 1);
+		Assert.Equal(-9.1, zombie.transform.position.x, 1);
 		Assert.True(zombie.GetComponent<Animator>().GetBool("Attack"));
 	}
 
@@ -161,6 +161,11 @@ public class DayTests
 		var zombie = Zombie_In_Play();
 		Do("wait 18");
 		Assert.Equal(6, zombie.transform.position.y);
+		// Upstairs it also stands in Door_2, which must not hasten its bites.
+		var player = Find("Player").GetComponent<Player_Stats>();
+		float health = player.health;
+		Do("wait 1.04");
+		Assert.Equal(health - 1, player.health);
 	}
 
 	[Fact]

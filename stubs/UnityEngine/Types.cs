@@ -92,7 +92,6 @@ namespace UnityEngine
 	{
 		public static float time, deltaTime, timeScale = 1;
 		public static float fixedDeltaTime = 0.02f;
-		public static float smoothDeltaTime { get { return deltaTime; } }
 	}
 
 	public static class Input
