@@ -14,7 +14,7 @@ public class Enemy_Move : MonoBehaviour
 	public LayerMask Player_Mask; //Маска игрока
 
 	//Private
-	private GameObject findPlayer; //Текущйи обьект на который нужно переметиться
+	private GameObject target; //Текущйи обьект на который нужно переметиться
 	private float maxSpeed = 1; //Максимальная скорость зомби
 
 	private bool isPlayerRigth; //Правее игрока
@@ -34,10 +34,10 @@ public class Enemy_Move : MonoBehaviour
 	private void Start()
 	{
 		anim = GetComponent<Animator> (); //Получение аниматора
-		findPlayer = GameObject.FindWithTag ("Player"); //Поиск игрока
+		target = GameObject.FindWithTag ("Player"); //Поиск игрока
 
 		// Sprites start facing left; flipping here keeps isPlayerRigth matching the scale sign.
-		if (findPlayer.transform.position.x > gameObject.transform.position.x) //Если игрок правее
+		if (target.transform.position.x > gameObject.transform.position.x) //Если игрок правее
 		{
 			Flip (); //То отзеркалить
 		}
@@ -49,19 +49,19 @@ public class Enemy_Move : MonoBehaviour
 		if (gameObject.transform.position.y >= 5) //Если на первом этаже
 		{
 			// Only retargets from a door back to the player; a player target is left alone.
-			if (findPlayer.transform.position.y <= 4 && findPlayer.collider2D.tag != "Player")  //А игрок на втором
+			if (target.transform.position.y <= 4 && target.collider2D.tag != "Player")  //А игрок на втором
 			{
-				findPlayer = GameObject.FindWithTag ("Player"); //Игрок выбран
+				target = GameObject.FindWithTag ("Player"); //Игрок выбран
 				findDoor = false; //Дверь не опознана
 			}
 		}
 
 		// Player counts as on the first floor only for y between 5 and 6.5.
-		if (findPlayer.transform.position.y >= 5 && findPlayer.transform.position.y <= 6.5 && findPlayer.collider2D.tag == "Player") //Если игрок на первом этаже
+		if (target.transform.position.y >= 5 && target.transform.position.y <= 6.5 && target.collider2D.tag == "Player") //Если игрок на первом этаже
 		{
 			if (gameObject.transform.position.y <= 4) //А Зомби на втором
 			{
-				findPlayer = GameObject.FindWithTag ("Door_1"); //Нужно выбрать первую дверь
+				target = GameObject.FindWithTag ("Door_1"); //Нужно выбрать первую дверь
 				findDoor = true; //Дверь опознана
 			}
 		}
@@ -112,7 +112,7 @@ public class Enemy_Move : MonoBehaviour
 				return; //Конец обработки
 			}
 
-			if (findPlayer.transform.position.x < gameObject.transform.position.x) //Если игрок левее
+			if (target.transform.position.x < gameObject.transform.position.x) //Если игрок левее
 			{
 				if (isPlayerRigth) //А мы правее
 				{
@@ -123,7 +123,7 @@ public class Enemy_Move : MonoBehaviour
 				moving = -1; //Бег на лево
 			}
 
-			if (findPlayer.transform.position.x > gameObject.transform.position.x) //Если игрок правее
+			if (target.transform.position.x > gameObject.transform.position.x) //Если игрок правее
 			{
 				if (!isPlayerRigth) //А мы не правее
 				{
