@@ -17,7 +17,7 @@ public class Game_Barricade : MonoBehaviour
 
 	//Private
 	private int this_Barricade; //Какая баррикада 
-	private float curhealth; //Текущее здоровье
+	private float maxHealth; //Максимальное здоровье
 	#endregion
 
 	#region Monobehaviour methods
@@ -50,9 +50,9 @@ public class Game_Barricade : MonoBehaviour
 			}
 		}
 
-		// curhealth is the full health at load, the bar's denominator; a barricade loaded damaged
+		// maxHealth is the full health at load, the bar's denominator; a barricade loaded damaged
 		// shows a full bar.
-		curhealth = health; //Текущее равно максимальному здоровью
+		maxHealth = health; //Текущее равно максимальному здоровью
 
 		if (health <= 0) //Если здоровье меньше или равно 0
 		{
@@ -81,8 +81,8 @@ public class Game_Barricade : MonoBehaviour
 		}
 
 		// Fraction 0.5 gives half width and a colour halfway between red and green.
-		Bar.renderer.material.color = Color.Lerp(Color.red, Color.green, health/curhealth); //Градиент менжду текущим и максимальным
-		Bar.localScale = new Vector2 (health / curhealth, 1); //Установка полоски в зависимости от состояния здоровья
+		Bar.renderer.material.color = Color.Lerp(Color.red, Color.green, health/maxHealth); //Градиент менжду текущим и максимальным
+		Bar.localScale = new Vector2 (health / maxHealth, 1); //Установка полоски в зависимости от состояния здоровья
 	}
 
 	private void FixedUpdate()
