@@ -33,22 +33,22 @@ public class Game_Loss : MonoBehaviour
 	void OnGUI()
 	{
 		// Labels are stacked in steps of one fifteenth of the screen height.
-		GUI.Label (new Rect (0, (float)(Screen.height / 15), Screen.width, Screen.height), "Thanks for playing this trial game. Infection: Defense is home", Skin.FindStyle("OTHER")); //Лейбл описания
-		GUI.Label (new Rect (0, (float)(2 * Screen.height / 15), Screen.width, Screen.height), "Full version of the game, you can download this link.", Skin.FindStyle("OTHER")); //Второй лейбл
+		GUI.Label (new Rect (0, Screen.height / 15, Screen.width, Screen.height), "Thanks for playing this trial game. Infection: Defense is home", Skin.FindStyle("OTHER")); //Лейбл описания
+		GUI.Label (new Rect (0, 2 * Screen.height / 15, Screen.width, Screen.height), "Full version of the game, you can download this link.", Skin.FindStyle("OTHER")); //Второй лейбл
 
 		// The download button is five heights wide and centred the same way.
-		if (GUI.Button (new Rect (Screen.width / 2 - (buttonHeight * 5f) / 2f, (float)(3 * Screen.height / 15), buttonHeight * 5f, buttonHeight), "DOWNLOAD FULL VERSION", Skin.button)) //Кнопка для скачивания
+		if (GUI.Button (new Rect (Screen.width / 2 - (buttonHeight * 5f) / 2f, 3 * Screen.height / 15, buttonHeight * 5f, buttonHeight), "DOWNLOAD FULL VERSION", Skin.button)) //Кнопка для скачивания
 		{
 			Application.OpenURL ("https://play.google.com/store/apps/details?id=com.ZenroVel.InfectionDefenderHome.FULL"); //Скачивания
 		}
 
-		GUI.Label (new Rect (0, (float)(6 * Screen.height / 15), Screen.width, Screen.height), "What you will see in the full version:", Skin.FindStyle("OTHER")); //Лейбл
-		GUI.Label (new Rect (0, (float)(7 * Screen.height / 15), Screen.width, Screen.height), "-: 9 weapons", Skin.FindStyle("OTHER")); //Лейбл
-		GUI.Label (new Rect (0, (float)(8 * Screen.height / 15), Screen.width, Screen.height), "-: 25 days of survival", Skin.FindStyle("OTHER")); //Лейбл
-		GUI.Label (new Rect (0, (float)(9 * Screen.height / 15), Screen.width, Screen.height), "-: 3-level home", Skin.FindStyle("OTHER")); //Лейбл
-		GUI.Label (new Rect (0, (float)(10 * Screen.height / 15), Screen.width, Screen.height), "-: More features", Skin.FindStyle("OTHER")); //Лейбл
-		GUI.Label (new Rect (0, (float)(11 * Screen.height / 15), Screen.width, Screen.height), "-: More zombie", Skin.FindStyle("OTHER")); //Лейбл
-		GUI.Label (new Rect (0, (float)(12 * Screen.height / 15), Screen.width, Screen.height), "-: And much more in the full game", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 6 * Screen.height / 15, Screen.width, Screen.height), "What you will see in the full version:", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 7 * Screen.height / 15, Screen.width, Screen.height), "-: 9 weapons", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 8 * Screen.height / 15, Screen.width, Screen.height), "-: 25 days of survival", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 9 * Screen.height / 15, Screen.width, Screen.height), "-: 3-level home", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 10 * Screen.height / 15, Screen.width, Screen.height), "-: More features", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 11 * Screen.height / 15, Screen.width, Screen.height), "-: More zombie", Skin.FindStyle("OTHER")); //Лейбл
+		GUI.Label (new Rect (0, 12 * Screen.height / 15, Screen.width, Screen.height), "-: And much more in the full game", Skin.FindStyle("OTHER")); //Лейбл
 
 		if (GUI.Button (new Rect (offsetX_Rect, Screen.height - buttonHeight, buttonHeight * 3, buttonHeight), "Menu", Skin.button)) //Кнопка возврата
 		{
