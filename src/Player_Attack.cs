@@ -85,7 +85,7 @@ public class Player_Attack : MonoBehaviour {
 				}
 			}
 		}else{
-			delayAttack += 1 * Time.deltaTime;
+			delayAttack += Time.deltaTime;
 		}
 	}
 

@@ -41,19 +41,19 @@ public class Player_Move : MonoBehaviour {
 	}
 
 	void FixedUpdate () {
-		float Middle = Screen.height / 9;
+		float Pad_Size = Screen.height / 9;
 
 		float X = Input.mousePosition.x;
 		float Z = Screen.height - Input.mousePosition.y;
 
 		// The move pads are the bottom-corner squares one ninth of the screen height wide; holding
 		// one sets the direction for this physics step only.
-		if(X <= Middle && Z >= Screen.height - Middle && Input.GetMouseButton(0)){
+		if(X <= Pad_Size && Z >= Screen.height - Pad_Size && Input.GetMouseButton(0)){
 			moving = -1;
 			PlayAudioClip();
 		}
 		
-		if(X >= Screen.width - Middle && Z >= Screen.height - Middle && Input.GetMouseButton(0)){
+		if(X >= Screen.width - Pad_Size && Z >= Screen.height - Pad_Size && Input.GetMouseButton(0)){
 			moving = 1;
 			PlayAudioClip();
 		}
@@ -111,15 +111,14 @@ public class Player_Move : MonoBehaviour {
 			}
 		}else{
 			//Pause
-			float Size_G = Screen.height / 8;
-			float GUI_X = Screen.width / 2 - Size_G * 3/2;
+			float GUI_X = Screen.width / 2 - Size * 3/2;
 
-			if(GUI.Button (new Rect(GUI_X, Screen.height / 2 - Size_G, Size_G * 3, Size_G), "Resume",Skin.button)){
+			if(GUI.Button (new Rect(GUI_X, Screen.height / 2 - Size, Size * 3, Size), "Resume",Skin.button)){
 				Time.timeScale = 1;
 				isPause = false;
 			}
 
-			if(GUI.Button (new Rect(GUI_X, Screen.height / 2 + Size_G, Size_G * 3, Size_G), "Menu",Skin.button)){
+			if(GUI.Button (new Rect(GUI_X, Screen.height / 2 + Size, Size * 3, Size), "Menu",Skin.button)){
 				isPause = false;
 				// The time scale and static flags must be reset before loading, because statics
 				// outlive the scene.
@@ -173,7 +172,7 @@ public class Player_Move : MonoBehaviour {
 				soundDelay = 0;
 			}
 		}else{
-			soundDelay += 1 * Time.deltaTime;
+			soundDelay += Time.deltaTime;
 		}
 	}
 }
