@@ -52,16 +52,16 @@ public class The_Stats_Scene : MonoBehaviour
 				float up = i * Screen.height / 6f;
 				for (int j = 0; j < 6; j++)
 				{
-					float width = Screen.width / 4.5f + j * (Screen.height / 12);
+					float left = Screen.width / 4.5f + j * (Screen.height / 12);
 					GUI.Label(new Rect(5, 5 + up, Screen.width, Screen.height),Game_Stats.Ability[i], Skin.label);
 					if (Game_Stats.Ability[i] == "Health")
 					{
 						// j runs from 0 to 5, so six pips are drawn and pip j lights when j <=
 						// level. Level 0 lights one pip and level 5 lights all six.
 						if(j <= Game_Stats.Health)
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
 						else
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
 						
 						// Abilities stop at 5, and each step costs one point. The button is hidden
 						// unless both checks pass, so the point count never drops below zero here.
@@ -77,9 +77,9 @@ public class The_Stats_Scene : MonoBehaviour
 					if (Game_Stats.Ability[i] == "Educate")
 					{
 						if(j <= Game_Stats.Educate)
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
 						else
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
 						if (Game_Stats.Educate < 5 && Game_Stats.point > 0)
 							if(GUI.Button(new Rect(Screen.width / 4.5f + 6 * (Screen.height / 12), up, buttonHeight * 3, Screen.height / 10), "Upgrade", Skin.FindStyle("+")))
 							{
@@ -92,9 +92,9 @@ public class The_Stats_Scene : MonoBehaviour
 					if (Game_Stats.Ability[i] == "Accuracy")
 					{
 						if(j <= Game_Stats.Accuracy)
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
 						else
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
 						if (Game_Stats.Accuracy < 5 && Game_Stats.point > 0)
 							if(GUI.Button(new Rect(Screen.width / 4.5f + 6 * (Screen.height / 12), up, buttonHeight * 3, Screen.height / 10), "Upgrade", Skin.FindStyle("+")))
 							{
@@ -107,9 +107,9 @@ public class The_Stats_Scene : MonoBehaviour
 					if (Game_Stats.Ability[i] == "Speed")
 					{
 						if(j <= Game_Stats.Speed)
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
 						else
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
 						if (Game_Stats.Speed < 5 && Game_Stats.point > 0)
 							if(GUI.Button(new Rect(Screen.width / 4.5f + 6 * (Screen.height / 12), up, buttonHeight * 3, Screen.height / 10), "Upgrade", Skin.FindStyle("+")))
 							{
@@ -122,9 +122,9 @@ public class The_Stats_Scene : MonoBehaviour
 					if (Game_Stats.Ability[i] == "Damage")
 					{
 						if(j <= Game_Stats.Damage)
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_yes, Skin.FindStyle("l"));
 						else
-							GUI.Box(new Rect(width, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
+							GUI.Box(new Rect(left, 3 + up, Screen.height / 12, Screen.height / 12), up_no, Skin.FindStyle("l"));
 						if (Game_Stats.Damage < 5 && Game_Stats.point > 0)
 							if(GUI.Button(new Rect(Screen.width / 4.5f + 6 * (Screen.height / 12), up, buttonHeight * 3, Screen.height / 10), "Upgrade", Skin.FindStyle("+")))
 							{
@@ -157,13 +157,13 @@ public class The_Stats_Scene : MonoBehaviour
 			GUI.Box(new Rect(5, 0, Screen.height / 12, Screen.height/12), gun[0], Skin.FindStyle("l"));
 			for(int i = 0; i < 3; ++i)
 			{
-				float width = Screen.height / 12 + i * Screen.height/12 + 10;
+				float left = Screen.height / 12 + i * Screen.height/12 + 10;
 				// Pip i lights once the weapon has at least i + 1 upgrades, so level 0 shows three
 				// empty pips.
 				if(i+1 <= Game_Stats.Upgrade_Pistol)
-					GUI.Box(new Rect(width, 0, Screen.height / 12, Screen.height/12), up_yes, Skin.FindStyle("l"));
+					GUI.Box(new Rect(left, 0, Screen.height / 12, Screen.height/12), up_yes, Skin.FindStyle("l"));
 				else
-					GUI.Box(new Rect(width, 0, Screen.height / 12, Screen.height/12), up_no, Skin.FindStyle("l"));
+					GUI.Box(new Rect(left, 0, Screen.height / 12, Screen.height/12), up_no, Skin.FindStyle("l"));
 			}
 			
 			
@@ -184,11 +184,11 @@ public class The_Stats_Scene : MonoBehaviour
 			GUI.Box(new Rect(5, Screen.height / 6f, Screen.height / 12, Screen.height/12), gun[1], Skin.FindStyle("l"));
 			for(int i = 0; i < 3; ++i)
 			{
-				float width = Screen.height / 12 + i * Screen.height/12 + 10;
+				float left = Screen.height / 12 + i * Screen.height/12 + 10;
 				if(i+1 <= Game_Stats.Upgrade_Glock)
-					GUI.Box(new Rect(width, Screen.height / 6f, Screen.height / 12, Screen.height/12), up_yes, Skin.FindStyle("l"));
+					GUI.Box(new Rect(left, Screen.height / 6f, Screen.height / 12, Screen.height/12), up_yes, Skin.FindStyle("l"));
 				else
-					GUI.Box(new Rect(width, Screen.height / 6f, Screen.height / 12, Screen.height/12), up_no, Skin.FindStyle("l"));
+					GUI.Box(new Rect(left, Screen.height / 6f, Screen.height / 12, Screen.height/12), up_no, Skin.FindStyle("l"));
 			}
 			
 			// Glock steps cost 150, 300 and 450 (150 + 150 * level).
@@ -224,11 +224,11 @@ public class The_Stats_Scene : MonoBehaviour
 			GUI.Box(new Rect(Screen.width / 2, 0, Screen.height / 12, Screen.height/12), gun[5], Skin.FindStyle("l"));
 			for(int i = 0; i < 3; ++i)
 			{
-				float width = Screen.height / 12 + i * Screen.height/12 + 10;
+				float left = Screen.height / 12 + i * Screen.height/12 + 10;
 				if(i+1 <= Game_Stats.Upgrade_Uzi)
-					GUI.Box(new Rect(Screen.width / 2 + width, 0, Screen.height / 12, Screen.height/12), up_yes, Skin.FindStyle("l"));
+					GUI.Box(new Rect(Screen.width / 2 + left, 0, Screen.height / 12, Screen.height/12), up_yes, Skin.FindStyle("l"));
 				else
-					GUI.Box(new Rect(Screen.width / 2 + width, 0, Screen.height / 12, Screen.height/12), up_no, Skin.FindStyle("l"));
+					GUI.Box(new Rect(Screen.width / 2 + left, 0, Screen.height / 12, Screen.height/12), up_no, Skin.FindStyle("l"));
 			}
 			
 			// Uzi steps cost 1000, 2000 and 3000 (1000 + 1000 * level).
