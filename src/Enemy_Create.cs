@@ -13,7 +13,7 @@ public class Enemy_Create : MonoBehaviour
     public Rigidbody2D[] Zombie = new Rigidbody2D[5]; //Массив зомби
 
     //Private
-    private int inGame;//Количество активных зомби
+    private int spawned;//Количество выпущенных зомби
     private float delay; //Задержка спавна
     #endregion
 
@@ -24,12 +24,12 @@ public class Enemy_Create : MonoBehaviour
 		{
 				// The spawner removes itself only after a further full delay once the last zombie
 				// is out; a count below one never matches and spawns forever.
-				if (inGame != count) //Если активное кол-во != общему количеству
+				if (spawned != count) //Если выпущенное кол-во != общему количеству
 				{
 						int val = UnityEngine.Random.Range(0, Zombie.Length); //То рандомный зомби
 						Instantiate(Zombie[val], gameObject.transform.position, gameObject.transform.rotation); //Его спавн
 
-						inGame++; //Кол-во +1
+						spawned++; //Кол-во +1
 
 						// Resetting here means the first spawn waits a full delayTime from scene
 						// start.
