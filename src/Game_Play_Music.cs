@@ -14,8 +14,8 @@ public class Game_Play_Music : MonoBehaviour {
 		// Delay starts at zero, so the first zombie sound plays on the first frame.
 		if (delay < Time.time)
 		{
-			int Zombie = Random.Range(0, Zombie_Sound.Length);
-			Camera.main.audio.PlayOneShot(Zombie_Sound[Zombie]);
+			int soundIndex = Random.Range(0, Zombie_Sound.Length);
+			Camera.main.audio.PlayOneShot(Zombie_Sound[soundIndex]);
 			delay = Time.time + 9f;
 		}
 	}

@@ -8,8 +8,8 @@ public class Menu_Storm : MonoBehaviour {
 		// A thunder clip plays on each frame the sprite stays fully opaque.
 		if (GetComponent<SpriteRenderer>().color.a >= 1)
 		{
-			int LightningStrike = Random.Range(0, Storm.Length);
-			audio.PlayOneShot(Storm[LightningStrike]);
+			int soundIndex = Random.Range(0, Storm.Length);
+			audio.PlayOneShot(Storm[soundIndex]);
 		}
 	}
 }
