@@ -60,11 +60,11 @@ public class Enemy_Stats : MonoBehaviour
 				// or never.
 				if(Other_Global_Stats.enemy_Count == 0) //Если нет зомби
 				{
-					// Level is raised before Reset so the saved level is the next day.
+					// Level is raised before Save so the saved level is the next day.
 					Other_Global_Stats.loadLevel++; //Переключить на уровень выше
 					Game_Stats.point++; //Добавить очки
 
-					Reset (); //Сохранение
+					Save (); //Сохранение
 
 					The_Stats_Scene.load = false; //Статистика не готова
 					The_Stats_Scene.first = true; //Это первый день
@@ -88,7 +88,7 @@ public class Enemy_Stats : MonoBehaviour
 	/// <summary>
 	/// Writes all progress to PlayerPrefs; it is only called here, when a wave is cleared.
 	/// </summary>
-	private void Reset()
+	private void Save()
 	{
 		//Сохранение всех параметров, чтобы они не сбрасывались
 

@@ -89,8 +89,8 @@ public class Game_Barricade : MonoBehaviour
 	{
 		if (gameObject.name == "Left_Barricade") //Если левая
 		{
-			// Copying every physics step keeps the global value current so Reset saves the damaged
-			// health.
+			// Copying every physics step keeps the global value current so Enemy_Stats.Save
+			// keeps the damaged health.
 			Other_Global_Stats.Barricade_Left_Health = Convert.ToInt32 (health); //Сохранение здоровья
 		}
 
